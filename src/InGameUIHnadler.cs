@@ -132,7 +132,7 @@ public class InGameUIHnadler : MonoBehaviour
 		robotControl.SetActive(false);
 		CNControler.SetActive(false);
 		shark.transform.position = new Vector3(TPperon.transform.position.x, TPperon.transform.position.y+1.2f, TPperon.transform.position.z);
-		shark.transform.rotation = Quaternion.Euler(-90, TPperon.transform.position.y, -90);
+		shark.transform.rotation = Quaternion.Euler(-90, TPperon.transform.eulerAngles.y, -90);
 		sharkAnim.SetTrigger("sharks");
 		StartCoroutine(OnAttactShark());
 	}

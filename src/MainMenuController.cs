@@ -1,10 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using DG.Tweening;
 using UnityEngine.Advertisements;
-using UnityEngine.Events;
-using DG.Tweening.Plugins;
 
 public class MainMenuController : MonoBehaviour
 {

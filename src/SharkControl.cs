@@ -29,7 +29,7 @@ public class SharkControl : MonoBehaviour
         rigidbody.velocity = movement_touch*touchSpeed;
 
         Vector3 movement = new Vector3(moveHorizontal,0,moveVertical);
-        rigidbody.velocity = movement*speed;
+        rigidbody.velocity += movement*speed;
 
         // Yaw and roll both follow sideways velocity. With speed 2 and horizontal input 0.5,
         // velocity.x is 1, which gives 2 degrees of yaw and -tilt degrees of roll.

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class AsynLoadingScreen : MonoBehaviour
+{
+    public void GamePlay()
+    {
+        SceneManager.LoadSceneAsync("GamePlay");
+    }
+}
