@@ -1,7 +1,6 @@
 using System.Linq;
 using Invector.CharacterController;
 using UnityEngine;
-using UnityEngine.AI;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
@@ -101,7 +100,7 @@ public class Jobs
 	{
 		Play();
 		Do("drag Joystick 0.3 0.7", "wait 0.02");
-		Assert.Equal(0.7f, Get("Player").GetComponent<Animator>().GetFloat("walking"));
+		Assert.Equal(0.7f, Get("Player").GetComponent<Animator>().floats["walking"]);
 	}
 
 	[Fact]
@@ -230,9 +229,10 @@ public class Jobs
 		Play();
 		Transform enemy = Get("Enemy1").transform;
 		Vector3 start = enemy.position;
-		Do("wait 2.5");
+		Do("wait 1.9");
+		Assert.Equal(start, enemy.position);
+		Do("wait 0.6");
 		Assert.NotEqual(start, enemy.position);
-		Assert.Contains(enemy.GetComponent<NavMeshAgent>().destination, enemy.GetComponent<PatrolPoint>().patroling.Select(p => p.position));
 	}
 
 	[Fact]

@@ -104,7 +104,6 @@ namespace UnityEngine
 		public Dictionary<string, float> floats = new Dictionary<string, float>();
 		public void SetTrigger(string name) => Debug.Log(gameObject.name + " plays " + name);
 		public void SetFloat(string name, float value) => floats[name] = value;
-		public float GetFloat(string name) => floats[name];
 	}
 
 	public class Rigidbody : Component
