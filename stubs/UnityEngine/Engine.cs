@@ -45,8 +45,10 @@ namespace UnityEngine
 					if (c && g.activeInHierarchy)
 					{
 						if (!c.started)
+						{
+							c.started = true;
 							Call(c, "Start");
-						c.started = true;
+						}
 						Call(c, "FixedUpdate");
 						Call(c, "Update");
 					}
