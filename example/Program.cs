@@ -199,7 +199,7 @@ public static class Program
 		}
 
 		ObjectScreenScript objective = New("Objective").AddComponent<ObjectScreenScript>();
-		objective.objectiveText = new[] { "No level picked", "Beat the enemies", "Swim to the building", "Survive" };
+		objective.objectiveText = new[] { "Beat the enemies", "Swim to the building", "Survive" };
 		objective.textObject = New("ObjectiveText", objective.gameObject).AddComponent<Text>();
 		New("Ads").AddComponent<MyAdsHandler>().playerHealth = health;
 	}

@@ -66,8 +66,7 @@ public class InGameUIHnadler : MonoBehaviour
 	}
 	public void Update()
 	{
-		anim.SetFloat("walking", TPinput.Myjoyestick.GetAxis("Horizontal"));
-		anim.SetFloat("walking", TPinput.Myjoyestick.GetAxis("Vertical"));
+		anim.SetFloat("walking", new Vector3(TPinput.Myjoyestick.GetAxis("Horizontal"), 0, TPinput.Myjoyestick.GetAxis("Vertical")).magnitude);
 	}
 
 	public void OnPunch()

@@ -13,6 +13,7 @@ public class LevelSelection1 : MonoBehaviour
         int p = PlayerPrefs.GetInt("UnlockLevels");
         if (p==0)
         {
+            p = 1;
             PlayerPrefs.SetInt("UnlockLevels", 1);
         }
         // Buttons are children in level order; the first p become clickable and hide their child

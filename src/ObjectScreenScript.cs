@@ -10,8 +10,8 @@ public class ObjectScreenScript : MonoBehaviour
     void Start()
     {
         textObject.text = string.Empty;
-        // The saved level number indexes objectiveText directly, so it needs one entry per level.
-        textObject.text = objectiveText[PlayerPrefs.GetInt("LevelNo", 0)].ToString();
+        // The saved level number counts from 1 and objectiveText holds one entry per level from 0.
+        textObject.text = objectiveText[PlayerPrefs.GetInt("LevelNo", 1) - 1].ToString();
     }
 
     public void Ok()

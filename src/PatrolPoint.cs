@@ -10,7 +10,7 @@ public class PatrolPoint : MonoBehaviour
     public Transform[] patroling;
     int destPoint = 0;
 
-    private bool arrived;
+    private bool arrived = true;
 
     // Start is called before the first frame update
     void Start()
@@ -26,8 +26,8 @@ public class PatrolPoint : MonoBehaviour
         if (agent.pathPending)
             return;
 
-        // patrolling is true only while GoToNextPoint waits; arrived allows one start per arrival,
-        // not one per frame within stopping distance.
+        // patrolling turns true with the first GoToNextPoint; arrived (true where the agent starts)
+        // allows one start per arrival, not one per frame within stopping distance.
         if (patrolling)
         {
             if (agent.remainingDistance < agent.stoppingDistance)
@@ -58,8 +58,6 @@ public class PatrolPoint : MonoBehaviour
         patrolling = true;
 
         yield return new WaitForSeconds(2);
-
-        patrolling = false;
 
         agent.destination = patroling[destPoint].position;
         

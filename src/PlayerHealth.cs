@@ -63,6 +63,7 @@ public class PlayerHealth : MonoBehaviour
     public void WathedSuccess()
     {
         MaxHealth = TotalHealth;
+        playerhealthBAr.fillAmount = MaxHealth / TotalHealth;
         levelFail.SetActive(false);
         Time.timeScale = 1;
     }

@@ -51,6 +51,7 @@ public class SharkController : MonoBehaviour
 
     public void OnCollisionExit(Collision other)
     {
-        canMove = false;
+        if (other.gameObject.tag == "building")
+            canMove = false;
     }
 }

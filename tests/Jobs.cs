@@ -89,8 +89,8 @@ public class Jobs
 	[Fact]
 	public void ObjectiveShowsSavedLevelAndOkCloses()
 	{
-		Play(2);
-		Assert.Equal("Swim to the building", Get("ObjectiveText").GetComponent<Text>().text);
+		Play(3);
+		Assert.Equal("Survive", Get("ObjectiveText").GetComponent<Text>().text);
 		Do("Objective Ok");
 		Assert.False(Shown("Objective"));
 	}
@@ -99,8 +99,8 @@ public class Jobs
 	public void WalkingFollowsJoystick()
 	{
 		Play();
-		Do("drag Joystick 0.3 0.7", "wait 0.02");
-		Assert.Equal(0.7f, Get("Player").GetComponent<Animator>().floats["walking"]);
+		Do("drag Joystick 1 0", "wait 0.02");
+		Assert.Equal(1, Get("Player").GetComponent<Animator>().floats["walking"]);
 	}
 
 	[Fact]
@@ -233,6 +233,8 @@ public class Jobs
 		Assert.Equal(start, enemy.position);
 		Do("wait 0.6");
 		Assert.NotEqual(start, enemy.position);
+		Do("wait 0.5");
+		Assert.Equal(Get("Point10").transform.position, enemy.position);
 	}
 
 	[Fact]

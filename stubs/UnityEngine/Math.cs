@@ -12,6 +12,7 @@ namespace UnityEngine
 		internal Num.Vector3 N => new Num.Vector3(x, y, z);
 		public static Vector3 up => new Vector3(0, 1, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
+		public float magnitude => N.Length();
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.N + b.N);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.N - b.N);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.N * d);
