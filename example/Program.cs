@@ -83,7 +83,7 @@ public static class Program
 			b.SendMessage("OnTrigger" + phase, ca);
 			return;
 		}
-		ContactPoint[] at = { new ContactPoint { point = a.transform.position, normal = Vector3.up } };
+		ContactPoint[] at = { new ContactPoint { point = a.transform.position } };
 		a.SendMessage("OnCollision" + phase, new Collision { gameObject = b, contacts = at });
 		b.SendMessage("OnCollision" + phase, new Collision { gameObject = a, contacts = at });
 	}

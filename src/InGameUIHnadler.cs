@@ -109,7 +109,7 @@ public class InGameUIHnadler : MonoBehaviour
 		// The template is switched on before cloning so the copy starts active; switching the
 		// template off 0.2 s later leaves the copy running.
 		groundparticle.SetActive(true);
-		GameObject firePoint = (GameObject)Instantiate(groundparticle, emptyObject.transform.position,
+		Instantiate(groundparticle, emptyObject.transform.position,
 				emptyObject.transform.rotation);
 		Invoke("offparts", 0.2f);
 	}
@@ -194,7 +194,7 @@ public class InGameUIHnadler : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.5f);
 		robot.SetActive(true);
-		TPperon.transform.position = new Vector3(attactShark.transform.position.x, attactShark.transform.position.y, attactShark.transform.position.z);
+		TPperon.transform.position = attactShark.transform.position;
 		anim.SetTrigger("reverse");
 		Invoke("RobotCOnt", 0.7f);
 		SettingPlayerForenemy(TPperon.transform.Find("eye"), TPperon.transform);

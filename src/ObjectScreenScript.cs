@@ -11,7 +11,7 @@ public class ObjectScreenScript : MonoBehaviour
     {
         textObject.text = string.Empty;
         // The saved level number counts from 1 and objectiveText holds one entry per level from 0.
-        textObject.text = objectiveText[PlayerPrefs.GetInt("LevelNo", 1) - 1].ToString();
+        textObject.text = objectiveText[PlayerPrefs.GetInt("LevelNo", 1) - 1];
     }
 
     public void Ok()

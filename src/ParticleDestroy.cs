@@ -36,10 +36,8 @@ public class ParticleDestroy : MonoBehaviour
         {
             // The first contact point is the hit position passed to EnemyHealth.
             ContactPoint contact = other.contacts[0];
-            var rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
-            var pos = contact.point;
             if (other.gameObject.GetComponent<EnemyHealth>())
-                other.gameObject.GetComponent<EnemyHealth>().EnemyDamageValue(pos, 100);
+                other.gameObject.GetComponent<EnemyHealth>().EnemyDamageValue(contact.point, 100);
 
             Destroy(gameObject);
         }

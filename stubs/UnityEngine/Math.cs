@@ -36,11 +36,6 @@ namespace UnityEngine
 		// Unity's order: z first, then x, then y.
 		public static Quaternion Euler(float x, float y, float z) =>
 			AngleAxis(y, Vector3.up) * AngleAxis(x, new Vector3(1, 0, 0)) * AngleAxis(z, Vector3.forward);
-		public static Quaternion FromToRotation(Vector3 from, Vector3 to)
-		{
-			Num.Vector3 a = Num.Vector3.Normalize(from.N), b = Num.Vector3.Normalize(to.N);
-			return new Quaternion(Num.Quaternion.Normalize(new Num.Quaternion(Num.Vector3.Cross(a, b), 1 + Num.Vector3.Dot(a, b))));
-		}
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(a.q * b.q);
 		public static Vector3 operator *(Quaternion a, Vector3 v) => new Vector3(Num.Vector3.Transform(v.N, a.q));
 		public Vector3 eulerAngles
