@@ -43,9 +43,9 @@ public class InGameUIHnadler : MonoBehaviour
 	public float rightOffset = 0.67f;
 	public float defaultDistance = 1.45f;
 	public float height = 2.24f;
-	private float Ac_rightOffset;
-	private float Ac_defaultDistance;
-	private float AC_height;
+	private float savedRightOffset;
+	private float savedDefaultDistance;
+	private float savedHeight;
 
 	public CNTouchpad mytouch;
 	Rigidbody rb;
@@ -157,9 +157,9 @@ public class InGameUIHnadler : MonoBehaviour
 		crossHair.gameObject.SetActive(true);
 		// Switching CNControler off and back on after 0.1 s runs its OnDisable and OnEnable again.
 		CNControler.SetActive(false);
-		Invoke("tot", 0.1f);
+		Invoke("SharkCNControlerOn", 0.1f);
 	}
-	private void tot()
+	private void SharkCNControlerOn()
 	{
 		CNControler.SetActive(true);
 	}
@@ -203,14 +203,14 @@ public class InGameUIHnadler : MonoBehaviour
 	private void RobotCOnt()
 	{
 		robotControl.SetActive(true);
-		Invoke("fof", 0.1f);
+		Invoke("RobotCNControlerOff", 0.1f);
 	}
-	private void fof()
+	private void RobotCNControlerOff()
 	{
 		CNControler.SetActive(false);
-		Invoke("pop", 0.1f);
+		Invoke("RobotCNControlerOn", 0.1f);
 	}
-	private void pop()
+	private void RobotCNControlerOn()
 	{
 		CNControler.SetActive(true);
 	}
@@ -218,9 +218,9 @@ public class InGameUIHnadler : MonoBehaviour
 	{
 		// Calling OnCamera twice without OFFCamera overwrites these saved values with the aiming
 		// ones, so OFFCamera can no longer restore the originals.
-		Ac_rightOffset = nearCamera.rightOffset;
-		Ac_defaultDistance = nearCamera.defaultDistance;
-		AC_height = nearCamera.height;
+		savedRightOffset = nearCamera.rightOffset;
+		savedDefaultDistance = nearCamera.defaultDistance;
+		savedHeight = nearCamera.height;
 		crossHair1.gameObject.SetActive(true);
 		gun.SetActive(true);
 		robotControl.SetActive(false);
@@ -238,9 +238,9 @@ public class InGameUIHnadler : MonoBehaviour
 		robotControl.SetActive(true);
 		shootMode.SetActive(false);
 		// Before any OnCamera call these saved fields are still 0.
-		nearCamera.rightOffset = Ac_rightOffset;
-		nearCamera.defaultDistance = Ac_defaultDistance;
-		nearCamera.height = AC_height;
+		nearCamera.rightOffset = savedRightOffset;
+		nearCamera.defaultDistance = savedDefaultDistance;
+		nearCamera.height = savedHeight;
 		anim.SetTrigger("LocoMotion");
 	}
 

@@ -36,7 +36,7 @@ public class PlayerHealth : MonoBehaviour
     /// <summary>
     /// With defaults 100 and 0.1, health falls below zero after about 1000 calls.
     /// </summary>
-    public void TakeDamage(Vector3 hitPOint)
+    public void TakeDamage(Vector3 hitPoint)
     {
         if (MaxHealth < 0)
             return;
